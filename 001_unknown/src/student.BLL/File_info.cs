@@ -429,7 +429,7 @@ namespace student.BLL
         public void GetModel(int id)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select id,ClassNo,Name,His,Gender,National,birth,Political,Telephone,Birthplace,address,IdentityNO,Zip,Remarks,EMAIL,pic,lj_id,Col_id,cla_id,pro_id,marr ");
+            strSql.Append("select id,ClassNo,Name,His,Gender,National,birth,Political,Telephone,Birthplace,address,IdentityNO,Zip,Remarks,EMAIL,pic,lj_id,Col_id,cla_id,pro_id,marr,luqu ");
             strSql.Append(" FROM File_info ");
             strSql.Append(" where id=@id ");
             OleDbParameter[] parameters ={
@@ -470,6 +470,7 @@ namespace student.BLL
                 Remarks = ds.Tables[0].Rows[0]["Remarks"].ToString();
                 EMAIL = ds.Tables[0].Rows[0]["EMAIL"].ToString();
                 pic = ds.Tables[0].Rows[0]["pic"].ToString();
+                Luqu = ds.Tables[0].Rows[0]["luqu"].ToString();
                 if (ds.Tables[0].Rows[0]["lj_id"].ToString() != "")
                 {
                     lj_id = int.Parse(ds.Tables[0].Rows[0]["lj_id"].ToString());

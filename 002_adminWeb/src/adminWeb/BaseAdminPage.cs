@@ -55,6 +55,8 @@ namespace Web.UI
                     {
                         Response.Cookies["userName"].Value = null;
                         Response.Cookies["pwd"].Value = null;
+                        Response.Cookies["userName"].Expires = DateTime.Now.AddDays(-1);
+                        Response.Cookies["pwd"].Expires = DateTime.Now.AddDays(-1);
                         Response.Redirect("Login.aspx");
                     }
                 }
