@@ -12,10 +12,11 @@ namespace student.Tests
 {
     /// <summary>
     /// A copy of the admin site served by run.sh on loopback, with its own database holding one admin
-    /// (admin / secret, permissions ",1,3,") and check.aspx, a page that calls CheckAdminSetting(code).
+    /// (admin / secret, stored as SecretHash, permissions ",1,3,") and check.aspx, a page that calls CheckAdminSetting(code).
     /// </summary>
     public sealed class Site : IDisposable
     {
+        public const string SecretHash = "0123456789abcdef:a65c192e8b4400430eef4ef24e88ff036c19b393286a2f49c16cfe26c543f827";
         public readonly string Url;
         private readonly string dir = Path.Combine(Path.GetTempPath(), "student-site-" + Guid.NewGuid().ToString("N"));
         private readonly Process host;
@@ -24,7 +25,7 @@ namespace student.Tests
         {
             Process.Start("cp", string.Format("-r \"{0}\" \"{1}\"", Path.Combine(Database.Root, "002_adminWeb", "src", "adminWeb"), dir)).WaitForExit();
             File.Delete(Path.Combine(dir, "App_Data", "student.mdb"));
-            Database.Make(Path.Combine(dir, "App_Data", "student.mdb"), "insert into Admin_User(Userid_25175,PassWord_25175,Power_25175) values('admin','secret',',1,3,')");
+            Database.Make(Path.Combine(dir, "App_Data", "student.mdb"), "insert into Admin_User(Userid_25175,PassWord_25175,Power_25175) values('admin','" + SecretHash + "',',1,3,')");
             File.WriteAllText(Path.Combine(dir, "check.aspx"),
                 "<%@ Page Language=\"C#\" Inherits=\"Web.UI.BaseAdminPage\" %>\n" +
                 "<script runat=\"server\">protected void Page_Load(object sender, EventArgs e) { CheckAdminSetting(int.Parse(Request.QueryString[\"code\"])); }</script>\n" +
@@ -120,14 +121,14 @@ namespace student.Tests
             Assert.Equal("/index.aspx", Location(PostLogin("admin", "secret")));
             CookieCollection set = cookies.GetCookies(new Uri(site.Url));
             Assert.Equal("admin", set["userName"].Value);
-            Assert.Equal("secret", set["pwd"].Value);
+            Assert.Equal(Site.SecretHash, set["pwd"].Value);
             Assert.Contains("欢迎,admin", Get("index.aspx").Content.ReadAsStringAsync().Result);
         }
 
         [Fact]
         public void ValidCookiesAloneSignTheAdminIn()
         {
-            SetLoginCookies("secret");
+            SetLoginCookies(Site.SecretHash);
             Assert.Equal("/index.aspx", Location(Get("Login.aspx")));
             Assert.Contains("欢迎,admin", Get("index.aspx").Content.ReadAsStringAsync().Result);
         }
@@ -144,7 +145,7 @@ namespace student.Tests
         [Fact]
         public void CheckAdminSettingLetsOnlyHeldCodesThrough()
         {
-            SetLoginCookies("secret");
+            SetLoginCookies(Site.SecretHash);
             Assert.Contains("code allowed", Get("check.aspx?code=3").Content.ReadAsStringAsync().Result);
             string denied = Location(Get("check.aspx?code=2"));
             Assert.Equal("/message.aspx?action=rolecuo", denied);
