@@ -25,7 +25,7 @@ namespace student.Tests
         {
             Process.Start("cp", string.Format("-r \"{0}\" \"{1}\"", Path.Combine(Database.Root, "002_adminWeb", "src", "adminWeb"), dir)).WaitForExit();
             File.Delete(Path.Combine(dir, "App_Data", "student.mdb"));
-            Database.Make(Path.Combine(dir, "App_Data", "student.mdb"), "insert into Admin_User(Userid_25175,PassWord_25175,Power_25175) values('admin','" + SecretHash + "',',1,3,')");
+            Database.Make(Path.Combine(dir, "App_Data", "student.mdb"), "insert into Admin_User(Userid,PassWord,Power) values('admin','" + SecretHash + "',',1,3,')");
             File.WriteAllText(Path.Combine(dir, "check.aspx"),
                 "<%@ Page Language=\"C#\" Inherits=\"Web.UI.BaseAdminPage\" %>\n" +
                 "<script runat=\"server\">protected void Page_Load(object sender, EventArgs e) { CheckAdminSetting(int.Parse(Request.QueryString[\"code\"])); }</script>\n" +

@@ -11,22 +11,22 @@ namespace student.BLL
     /// </summary>
     public class Admin_User
     {
-        private string _userid_25175;
-        private string _power_25175;
+        private string _userid;
+        private string _power;
 
         public Admin_User()
         {
         }
 
-        public string Userid_25175     // 用户名
+        public string Userid     // 用户名
         {
-            get { return _userid_25175; }
-            set { _userid_25175 = value; }
+            get { return _userid; }
+            set { _userid = value; }
         }
-        public string Power_25175     // 权限代码列表(如 ",1,3,")
+        public string Power     // 权限代码列表(如 ",1,3,")
         {
-            get { return _power_25175; }
-            set { _power_25175 = value; }
+            get { return _power; }
+            set { _power = value; }
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace student.BLL
         public Admin_User(int id)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select Userid_25175,Power_25175 ");
+            strSql.Append("select Userid,Power ");
             strSql.Append(" FROM Admin_User ");
             strSql.Append(" where id=@id ");
             OleDbParameter[] paramet ={
@@ -46,8 +46,8 @@ namespace student.BLL
             DataSet getmodel = DbHelperOleDb.Query(strSql.ToString(), paramet);
             if (getmodel.Tables[0].Rows.Count > 0)
             {
-                this.Userid_25175 = getmodel.Tables[0].Rows[0]["Userid_25175"].ToString();
-                this.Power_25175 = getmodel.Tables[0].Rows[0]["Power_25175"].ToString();
+                this.Userid = getmodel.Tables[0].Rows[0]["Userid"].ToString();
+                this.Power = getmodel.Tables[0].Rows[0]["Power"].ToString();
             }
         }
 

@@ -41,7 +41,7 @@ namespace Web.UI
                 {
                     string userName = Request.Cookies["userName"].Value;
                     string pwd = Request.Cookies["pwd"].Value;
-                    DataTable dt = new student.BLL.Admin_User().GetList(string.Format("Userid_25175='{0}' and PassWord_25175='{1}'", EscapeSql(userName), EscapeSql(pwd))).Tables[0];
+                    DataTable dt = new student.BLL.Admin_User().GetList(string.Format("Userid='{0}' and PassWord='{1}'", EscapeSql(userName), EscapeSql(pwd))).Tables[0];
                     if (dt.Rows.Count == 1)
                     {
                         CurrentAdmin = new student.BLL.Admin_User(Convert.ToInt32(dt.Rows[0]["id"]));
@@ -74,7 +74,7 @@ namespace Web.UI
         /// <param name="code"></param>
         protected void CheckAdminSetting(int code)
         {
-            if(CurrentAdmin.Power_25175.IndexOf("," + code.ToString() + ",") == -1)        //--管理员页面和权限控制
+            if(CurrentAdmin.Power.IndexOf("," + code.ToString() + ",") == -1)        //--管理员页面和权限控制
             {
                 Response.Redirect("message.aspx?action=rolecuo");
             }

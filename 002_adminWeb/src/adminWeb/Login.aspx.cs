@@ -24,15 +24,15 @@ namespace Web.UI
                 lblMsg.Text = "请输入用户名和密码";
                 return;
             }
-            DataTable dt = new student.BLL.Admin_User().GetList(string.Format("Userid_25175='{0}'", userName.Replace("'", "''"))).Tables[0];
-            if (dt.Rows.Count != 1 || !PasswordMatches(pwd, dt.Rows[0]["PassWord_25175"].ToString()))
+            DataTable dt = new student.BLL.Admin_User().GetList(string.Format("Userid='{0}'", userName.Replace("'", "''"))).Tables[0];
+            if (dt.Rows.Count != 1 || !PasswordMatches(pwd, dt.Rows[0]["PassWord"].ToString()))
             {
                 lblMsg.Text = "用户名或密码错误";
                 return;
             }
             Session["CurrentAdmin"] = new student.BLL.Admin_User(Convert.ToInt32(dt.Rows[0]["id"]));
             Response.Cookies["userName"].Value = userName;
-            Response.Cookies["pwd"].Value = dt.Rows[0]["PassWord_25175"].ToString();     // 存库中的散列值,不存口令本身
+            Response.Cookies["pwd"].Value = dt.Rows[0]["PassWord"].ToString();     // 存库中的散列值,不存口令本身
             Response.Redirect("index.aspx");
         }
 

@@ -6,6 +6,6 @@
     <title>管理首页</title>
 </head>
 <body>
-    <p>欢迎,<%= Server.HtmlEncode(CurrentAdmin.Userid_25175) %></p>
+    <p>欢迎,<%= Server.HtmlEncode(CurrentAdmin.Userid) %></p>
 </body>
 </html>

@@ -47,10 +47,10 @@ CREATE TABLE File_info (
     luqu VARCHAR(254)
 );
 
--- 管理员;PassWord_25175 存 "盐:口令的 PBKDF2 散列"(见 Login.aspx.cs),不存口令;Power_25175 是权限代码列表,如 ",1,3,"
+-- 管理员;PassWord 存 "盐:口令的 PBKDF2 散列"(见 Login.aspx.cs),不存口令;Power 是权限代码列表,如 ",1,3,"
 CREATE TABLE Admin_User (
     id INTEGER PRIMARY KEY AUTOINCREMENT,
-    Userid_25175 VARCHAR(50),
-    PassWord_25175 VARCHAR(254),
-    Power_25175 VARCHAR(254)
+    Userid VARCHAR(50),
+    PassWord VARCHAR(254),
+    Power VARCHAR(254)
 );
