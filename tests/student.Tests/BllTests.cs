@@ -7,8 +7,8 @@ using Xunit;
 namespace student.Tests
 {
     /// <summary>
-    /// The record jobs of res_pro, admin_stu and File_info, through DbHelperOleDb and the OLE DB stand-in,
-    /// each on a fresh database made from student.sql (the config's |DataDirectory|student.mdb).
+    /// Adding, loading, updating and deleting records of res_pro, admin_stu and File_info, through DbHelperOleDb
+    /// and the OLE DB stand-in, each on a fresh database made from student.sql (the config's |DataDirectory|student.mdb).
     /// </summary>
     public class BllTests : IDisposable
     {
@@ -27,7 +27,7 @@ namespace student.Tests
         }
 
         [Fact]
-        public void ResProRecordJob()
+        public void ResProAddLoadUpdateDelete()
         {
             foreach (string pro in new[] { "报名时间?", "学费多少?" })
             {
@@ -57,7 +57,7 @@ namespace student.Tests
         }
 
         [Fact]
-        public void AdminStuRecordJob()
+        public void AdminStuAddLoadUpdateDelete()
         {
             foreach (int id in new[] { 7, 8 })
             {
@@ -86,7 +86,7 @@ namespace student.Tests
         }
 
         [Fact]
-        public void FileInfoRecordJobKeepsLuqu()
+        public void FileInfoAddLoadUpdateDeleteKeepsLuqu()
         {
             foreach (string classNo in new[] { "2026001", "2026002" })
             {
