@@ -3,8 +3,8 @@
 # mono-fastcgi-server4 (on $PORT+1) behind it. SITE names another copy of the site to serve.
 set -eu
 cd "$(dirname "$0")"
-dotnet build -v q -nologo 002_adminWeb/src/adminWeb/adminWeb.csproj >&2
-site=$(realpath "${SITE:-002_adminWeb/src/adminWeb}")
+dotnet build -v q -nologo adminWeb/adminWeb.csproj >&2
+site=$(realpath "${SITE:-adminWeb}")
 port=${PORT:-8080}
 [ -f "$site/App_Data/student.mdb" ] || sqlite3 "$site/App_Data/student.mdb" < "$site/App_Data/student.sql"
 run=$(mktemp -d)

@@ -11,7 +11,7 @@ namespace student.Tests
 
         public static void Make(string path, string extraSql)
         {
-            string schema = Path.Combine(Root, "002_adminWeb", "src", "adminWeb", "App_Data", "student.sql");
+            string schema = Path.Combine(Root, "adminWeb", "App_Data", "student.sql");
             ProcessStartInfo start = new ProcessStartInfo("sqlite3") { UseShellExecute = false };
             start.Arguments = string.Format("\"{0}\" \".read '{1}'\" \"{2}\"", path, schema, extraSql);
             using (Process sqlite = Process.Start(start))

@@ -23,7 +23,7 @@ namespace student.Tests
 
         public Site()
         {
-            Process.Start("cp", string.Format("-r \"{0}\" \"{1}\"", Path.Combine(Database.Root, "002_adminWeb", "src", "adminWeb"), dir)).WaitForExit();
+            Process.Start("cp", string.Format("-r \"{0}\" \"{1}\"", Path.Combine(Database.Root, "adminWeb"), dir)).WaitForExit();
             File.Delete(Path.Combine(dir, "App_Data", "student.mdb"));
             Database.Make(Path.Combine(dir, "App_Data", "student.mdb"), "insert into Admin_User(Userid,PassWord,Power) values('admin','" + SecretHash + "',',1,3,')");
             File.WriteAllText(Path.Combine(dir, "check.aspx"),
