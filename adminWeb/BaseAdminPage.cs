@@ -63,7 +63,7 @@ namespace Web.UI
             }
         }
 
-        private static string EscapeSql(string value)
+        protected static string EscapeSql(string value)
         {
             return value == null ? null : value.Replace("'", "''");
         }

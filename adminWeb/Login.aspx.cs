@@ -24,7 +24,7 @@ namespace Web.UI
                 lblMsg.Text = "请输入用户名和密码";
                 return;
             }
-            DataTable dt = new student.BLL.Admin_User().GetList(string.Format("Userid='{0}'", userName.Replace("'", "''"))).Tables[0];
+            DataTable dt = new student.BLL.Admin_User().GetList(string.Format("Userid='{0}'", EscapeSql(userName))).Tables[0];
             if (dt.Rows.Count != 1 || !PasswordMatches(pwd, dt.Rows[0]["PassWord"].ToString()))
             {
                 lblMsg.Text = "用户名或密码错误";
